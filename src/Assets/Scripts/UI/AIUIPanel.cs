@@ -1,0 +1,51 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class AIUIPanel : MonoBehaviour {
+    public Image countryName;
+    public Image countryMask;
+    public void OnEnable () {
+    }
+
+    public CountryConfig Arbor;
+    public CountryConfig Ignus;
+    public CountryConfig Hiems;
+    public CountryConfig Haranae;
+    public CountryConfig Venditor;
+
+    public void switchCountry (CountryType type) {
+
+        switch (type) {
+            case CountryType.Arbor:
+                showVeditor (Arbor);
+                break;
+            case CountryType.Ignus:
+                showVeditor (Ignus);
+                break;
+            case CountryType.Hiems:
+                showVeditor (Hiems);
+                break;
+            case CountryType.Haranae:
+                showVeditor (Haranae);
+                break;
+            case CountryType.Avis:
+                break;
+            case CountryType.Venditor:
+                showVeditor (Venditor);
+                break;
+
+            default:
+                break;
+        }
+    }
+
+    public void showVeditor (CountryConfig c) {
+        countryName.sprite = c.countryNameSprite;
+        countryMask.sprite = c.countryMask;
+    }
+
+    public void SetData (CountryConfig c) {
+        countryName.sprite = c.countryNameSprite;
+    }
+
+}

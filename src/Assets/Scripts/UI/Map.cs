@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class Map : MonoBehaviour {
+
+    void Start () {
+    }
+
+    void Update () {
+
+    }
+}

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class ConsumptionRule {
+    public ResourceType resource;
+    public float perPopulation;
+}
