@@ -50,6 +50,13 @@ public class Country
         this.currentPrices = new List<ResourceAmount>();
         this.lastTickProduction   = new List<ResourceAmount>();
         this.lastTickConsumption = new List<ResourceAmount>();
+        foreach (ResourceType resourceType in Enum.GetValues(typeof(ResourceType)))
+        {
+            this.resourceDemand.Add(new ResourceAmount(resourceType, 0));
+            this.resourceSurplus.Add(new ResourceAmount(resourceType, 0));
+            this.lastTickProduction.Add(new ResourceAmount(resourceType, 0));
+            this.lastTickConsumption.Add(new ResourceAmount(resourceType, 0));
+        }
 
 
 
