@@ -43,6 +43,12 @@ public class PlayerCountryTests : Scene {
         panel.OnWorkshopBuild ();
         Assert.Equal (new[] { 25, 4, 6, 7 }, new[] { cs.getFarmsCount (), cs.getSawmillsCount (), cs.getMinesCount (), cs.getWorkshopsCount () });
         Assert.Equal (2123300 - 100 - 200 - 600 - 500, cs.getWealth ());
+        cs.ChangeFarmCount (2);
+        cs.ChangeSawmillCount (2);
+        cs.ChangeMineCount (2);
+        cs.ChangeWorkshopCount (2);
+        Assert.Equal (new[] { 27, 6, 8, 9 }, new[] { cs.getFarmsCount (), cs.getSawmillsCount (), cs.getMinesCount (), cs.getWorkshopsCount () });
+        Assert.Equal (2123300 - 3 * (100 + 200 + 600 + 500), cs.getWealth ());
 
         while (cs.getWealth () > 600) {
             panel.OnMineBuild ();

@@ -31,6 +31,8 @@ public class WorldSimTests : Scene {
         Assert.Equal (new float[] { 50, 200, 0, 0, 0 }, Values (arbor.lastTickConsumption));
         Assert.Equal (new float[] { 50, 50, 0, 0, 0 }, Values (arbor.resourceDemand));
         Assert.Equal (new float[] { 0, 0, 120, 80, 50 }, Values (arbor.resourceSurplus));
+        // The config asset keeps its starting data.
+        Assert.Equal (500, world.countryConfigs[0].startingResources[0].value);
         // 1M people want 2000 food but only the 650 held are eaten.
         var ignus = countries[1];
         Assert.Equal (0, ignus.GetResource (ResourceType.Food).value);

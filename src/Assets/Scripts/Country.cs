@@ -38,8 +38,8 @@ public class Country
         this.wealth = config.startingWealth;
         this.diplomacy = config.stratingDiplomacy;
         this.Init();
-        this.buildings =   config.startingBuildings;
-        this.resourceStockpile = config.startingResources;
+        this.buildings =   config.startingBuildings.Select(b => new ResourceAmount(b.type, b.value)).ToList();
+        this.resourceStockpile = config.startingResources.Select(r => new ResourceAmount(r.type, r.value)).ToList();
     }
     private void Init()
     {

@@ -238,26 +238,26 @@ public class CountrySim : MonoBehaviour {
     public void ChangeFarmCount (int count) {
         if (wealth > (FarmCost * count)) {
             FarmsCount += count;
-            wealth -= FarmCost;
+            wealth -= FarmCost * count;
         }
     }
     public void ChangeSawmillCount (int count) {
         if (wealth > (SawmillCost * count)) {
             SawmillsCount += count;
-            wealth -= this.SawmillCost;
+            wealth -= this.SawmillCost * count;
         }
     }
     public void ChangeMineCount (int count) {
         if (wealth > (MineCost * count)) {
             MinesCount += count;
-            wealth -= MineCost;
+            wealth -= MineCost * count;
         }
 
     }
     public void ChangeWorkshopCount (int count) {
         if (wealth > (WorkshopCost * count)) {
             WorkshopsCount += count;
-            wealth -= WorkshopCost;
+            wealth -= WorkshopCost * count;
         }
 
     }
