@@ -51,7 +51,7 @@ public class CountrySim : MonoBehaviour {
     private int WorkshopProduce = 500;
 
     // Consume
-    private int SamwillConsumeGoods = 110;
+    private int SawmillConsumeGoods = 110;
     private int MinesConsumeGoods = 290;
     private int WorkshopConsumeWood = 310;
     private int WorkshopConsumeOre = 410;
@@ -68,8 +68,8 @@ public class CountrySim : MonoBehaviour {
 
     private float GoodsConsumedRatePerSawmill = 0.1f;
     private float GoodsConsumedRatePerMines = 0.3f;
-    private float WoodConsumedRatePerWorksops = 0.3f;
-    private float OreConsumedRatePerWorksops = 0.4f;
+    private float WoodConsumedRatePerWorkshops = 0.3f;
+    private float OreConsumedRatePerWorkshops = 0.4f;
 
     // Price
     private float FoodBasePrice = 2.3f;
@@ -123,8 +123,8 @@ public class CountrySim : MonoBehaviour {
 
         GoodsConsumedLastTick += this.GoodsConsumedRatePerSawmill * SawmillsCount;
         GoodsConsumedLastTick += this.GoodsConsumedRatePerMines * MinesCount;
-        WoodConsumedLastTick += this.WoodConsumedRatePerWorksops * WorkshopsCount;
-        OreConsumedLastTick = this.OreConsumedRatePerWorksops * WorkshopsCount;
+        WoodConsumedLastTick += this.WoodConsumedRatePerWorkshops * WorkshopsCount;
+        OreConsumedLastTick = this.OreConsumedRatePerWorkshops * WorkshopsCount;
 
         FoodNetLastTick = FoodProducedLastTick - FoodConsumedLastTick;
         WoodNetLastTick = WoodProducedLastTick - WoodConsumedLastTick;
@@ -230,10 +230,10 @@ public class CountrySim : MonoBehaviour {
         return GoodsConsumedRatePerMines;
     }
     public float getWorkshopConsumeWoodRate () {
-        return WoodConsumedRatePerWorksops;
+        return WoodConsumedRatePerWorkshops;
     }
     public float getWorkshopConsumeOreRate () {
-        return OreConsumedRatePerWorksops;
+        return OreConsumedRatePerWorkshops;
     }
     public void ChangeFarmCount (int count) {
         if (wealth > (FarmCost * count)) {
@@ -292,7 +292,7 @@ public class CountrySim : MonoBehaviour {
 
     // CONSUME
     public int getSawmillConsumeGoods () {
-        return SamwillConsumeGoods;
+        return SawmillConsumeGoods;
     }
     public int getMinesConsumeGoods () {
         return MinesConsumeGoods;
