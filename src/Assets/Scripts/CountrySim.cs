@@ -115,7 +115,7 @@ public class CountrySim : MonoBehaviour {
         OreProducedLastTick = MinesCount * MineBaseProdRate;
         GoodsProducedLastTick = WorkshopsCount * WorkshopBaseProdRate;
 
-        double populationK = (double)this.population / 1000.0;
+        double populationK = this.population / 1000.0;
 
         FoodConsumedLastTick = this.FoodConsumedRatePerPopulation * (float)populationK;
         WoodConsumedLastTick = this.WoodConsumedRatePerPopulation * (float)populationK;
