@@ -17,21 +17,21 @@ public class AIUIPanel : MonoBehaviour {
 
         switch (type) {
             case CountryType.Arbor:
-                showVeditor (Arbor);
+                showCountry (Arbor);
                 break;
             case CountryType.Ignus:
-                showVeditor (Ignus);
+                showCountry (Ignus);
                 break;
             case CountryType.Hiems:
-                showVeditor (Hiems);
+                showCountry (Hiems);
                 break;
             case CountryType.Haranae:
-                showVeditor (Haranae);
+                showCountry (Haranae);
                 break;
             case CountryType.Avis:
                 break;
             case CountryType.Venditor:
-                showVeditor (Venditor);
+                showCountry (Venditor);
                 break;
 
             default:
@@ -39,7 +39,7 @@ public class AIUIPanel : MonoBehaviour {
         }
     }
 
-    public void showVeditor (CountryConfig c) {
+    public void showCountry (CountryConfig c) {
         countryName.sprite = c.countryNameSprite;
         countryMask.sprite = c.countryMask;
     }
