@@ -37,7 +37,7 @@ country.AddComponent<CountrySim> ();
 Wire<Sim> (country, null);
 Wire<UITopPanel> (Panel ("TopPanel", true), country);
 var player = Panel ("PlayerCountry", false);
-var controller = player.AddComponent<PlayerCountryContrloller> ();
+var controller = player.AddComponent<PlayerCountryController> ();
 controller.BuildingPanel = Panel ("BuildingPanel", true);
 var buildings = Wire<UIBuildingsPanel> (controller.BuildingPanel, country);
 Wire<UIFarmBuild> (controller.BuildingPanel, country);

@@ -6,7 +6,7 @@ public class MenuAndMapTests : Scene {
     [Fact]
     public void PlayerPanelShowsOneTabAtATime () {
         var player = Hidden ("PlayerCountry");
-        var controller = player.AddComponent<PlayerCountryContrloller> ();
+        var controller = player.AddComponent<PlayerCountryController> ();
         controller.BuildingPanel = new GameObject ("BuildingPanel");
         controller.EconomyPanel = new GameObject ("EconomyPanel");
         controller.EventPanel = new GameObject ("EventPanel");

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class PlayerCountryContrloller : MonoBehaviour {
+public class PlayerCountryController : MonoBehaviour {
 	public GameObject BuildingPanel;
 	public GameObject EconomyPanel;
 	public GameObject EventPanel;
