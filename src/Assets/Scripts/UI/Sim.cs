@@ -11,7 +11,7 @@ public class Sim : MonoBehaviour {
     public TMP_Text MinesCountText;
     public TMP_Text WorkshopsCountText;
 
-    // SotrageResources
+    // Storage resources
     public TMP_Text FoodStorageText;
     public TMP_Text WoodStorageText;
     public TMP_Text OreStorageText;

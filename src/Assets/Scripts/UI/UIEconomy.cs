@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 public class UIEconomy : MonoBehaviour {
 
     private const string FLOATFORMAT = "F1";
-    // SotrageResources
+    // Storage resources
     public TMP_Text FoodStorageText;
     public TMP_Text FoodGrossText;
     public TMP_Text FoodNeedsText;
