@@ -100,11 +100,11 @@ public class Country
     }
     private void CalculateConsumption()
     {
-        float totalPopulation = this.population / 1000.0f;
+        float populationK = this.population / 1000.0f;
 
         foreach (var rule in consumptionRules)
         {
-            float needed = totalPopulation * rule.perPopulation;
+            float needed = populationK * rule.perPopulation;
 
             // Consume from stockpile if available
             var resource = resourceStockpile.FirstOrDefault(r => r.type == rule.resource);
